@@ -1,0 +1,115 @@
+using FennoDex.Application;
+using com.model.thrift.game;
+using UnityEngine;
+
+/// <summary>
+/// Camera state that glides to the door, either vertically or horizontally depending on where the
+/// camera started.
+/// </summary>
+public class CameraHomeState: CameraState {
+	private float bottomAnchor;
+	private float zongX;
+	private float zongY;
+	private Vector3 newpos = new Vector3();
+	private float moveX;
+	private float moveY;
+	private float cameraY;
+
+	public CameraHomeState ()
+	{
+		this.name = "HOME";
+	}
+
+	void Start ()
+	{
+		this.bottomAnchor = ctrl.cameraInst.getBottomAnchor ();
+	}
+
+	public override void onEnter ()
+	{
+		this.hScroll=false;
+		DCity city = FennoDexApplication.Instance.Variables ["DCity"] as DCity;
+		// The glide is only set up while zongY is zero. Once a direction has been set it stays, so
+		// entering again does not glide.
+		if (zongY == 0) {
+			Vector3 newpos = ctrl.door.transform.position;
+			this.newpos = newpos;
+			float x = newpos.x;
+			float cameraPosY = ctrl.cameraInst.transform.position.y;
+			this.cameraY = cameraPosY;
+			float cameraPosX = ctrl.cameraInst.transform.position.x;
+			
+			this.moveX = cameraPosX;
+			this.moveY = cameraPosY;
+			
+			this.zongX= newpos.x - cameraPosX;
+			
+			if(this.zongX>0) {
+				this.zongX=1;
+			}
+			else {
+				this.zongX=-1;
+			}
+			
+			this.zongY = newpos.y - cameraPosY;
+			if (this.zongY > 0) {
+				this.zongY = 1;
+			} else {
+				this.zongY = -1;
+			}
+			this.hScroll = true;
+		}
+	}
+
+	public override void run ()
+	{
+		float deltaTime = Time.deltaTime;
+		
+		float offsetY = 3000 * deltaTime * this.zongY;
+		
+		float offsetX = 3000 * deltaTime * this.zongX;
+		if (this.hScroll) {
+			float cameraPosX = ctrl.cameraTrans.position.x;
+			this.moveY += offsetY;
+			this.moveX += offsetX;
+			ctrl.cameraInst.CheckButton = true;
+			// The start height picks the axis. At or above the top the camera moves vertically, at
+			// or below the bottom anchor it moves vertically, and otherwise it moves horizontally
+			// at its start height.
+			if (this.cameraY >= ctrl.cameraInst.top.y) {
+				ctrl.cameraInst.moveCamera (newpos.x, this.moveY);
+				if (ctrl.cameraTrans.position.y <= newpos.y) {
+					ctrl.cameraInst.updateCamera ();
+					this.hScroll = false;
+				}
+			} else if (this.cameraY <= bottomAnchor) {
+				ctrl.cameraInst.moveCamera (newpos.x, this.moveY);
+				if (ctrl.cameraTrans.position.y >= newpos.y) {
+					ctrl.cameraInst.updateCamera ();
+					this.hScroll = false;
+				}
+			}
+			else{
+				ctrl.cameraTrans.localPosition=new Vector3(0,this.cameraY,0);
+				if(offsetX>0){
+					ctrl.cameraInst.moveCamera (this.moveX, this.cameraY);
+					if(ctrl.cameraTrans.localPosition.x>=newpos.x){
+						ctrl.cameraInst.updateCamera ();
+						this.hScroll = false;
+					}
+				}
+				else{
+					ctrl.cameraInst.moveCamera (this.moveX, this.cameraY);
+					if(ctrl.cameraTrans.localPosition.x<=newpos.x){
+						ctrl.cameraInst.updateCamera ();
+						this.hScroll = false;
+					}
+				}
+			}
+		}
+	}
+		
+	public override void onExit ()
+	{
+	}
+}

@@ -1,0 +1,127 @@
+using FennoDex.Application;
+using com.model.thrift.game;
+using UnityEngine;
+
+/// <summary>
+/// Camera state that glides to the shop, with the same axis choice by start height as the door
+/// state.
+/// </summary>
+public class CameraShopState: CameraState {
+	private float bottomAnchor;
+	private float zongY;
+	private float zongX;
+	private Vector3 newpos = new Vector3();
+	private float moveX;
+	private float moveY;
+	private float cameraY;
+
+	public CameraShopState ()
+	{
+		this.name = "SHOP";
+	}
+
+	void Start ()
+	{
+		this.bottomAnchor = ctrl.cameraInst.getBottomAnchor ();
+	}
+
+	public override void onEnter ()
+	{
+		this.hScroll=false;
+		DCity city = FennoDexApplication.Instance.Variables ["DCity"] as DCity;
+		// As with the door state, the glide is only set up while zongY is zero, so later entries
+		// do not glide and the state pops at once.
+		if (zongY == 0) {
+			Vector3 newpos = ctrl.shop.transform.position;
+			this.newpos = newpos;
+			float x = newpos.x;
+			float cameraPosY = ctrl.cameraInst.transform.position.y;
+			this.cameraY = cameraPosY;
+			float cameraPosX = ctrl.cameraInst.transform.position.x;
+			
+			this.moveX = cameraPosX;
+			this.moveY = cameraPosY;
+			
+			this.zongX= newpos.x - cameraPosX;
+			
+			if(this.zongX>0) {
+				this.zongX=1;
+			}
+			else {
+				this.zongX=-1;
+			}
+			
+			this.zongY = newpos.y - cameraPosY;
+			if (this.zongY > 0) {
+				this.zongY = 1;
+			} else {
+				this.zongY = -1;
+			}
+			this.hScroll = true;
+		}
+	}
+
+	public override void run ()
+	{
+		float deltaTime = Time.deltaTime;
+		
+		float offsetY = 3000 * deltaTime * this.zongY;
+		
+		float offsetX = 3000 * deltaTime * this.zongX;
+		// Only the upward step is capped at 200. Downward and horizontal steps are not capped.
+		if(offsetY>200){
+			offsetY=200;
+		}
+		if (this.hScroll) {
+			float cameraPosX = ctrl.cameraTrans.position.x;
+			this.moveY += offsetY;
+			this.moveX += offsetX;
+			ctrl.cameraInst.CheckButton = true;
+			if (this.cameraY >= ctrl.cameraInst.top.y) {
+				ctrl.cameraInst.moveCamera (newpos.x, this.moveY);
+				if (ctrl.cameraTrans.position.y <= newpos.y) {
+					ctrl.cameraInst.isDraging = false;
+					ctrl.cameraInst.updateCamera ();
+					this.hScroll = false;
+				}
+			} else if (this.cameraY <= bottomAnchor) {
+				// Near the bottom, x is snapped to the shop and the climb stops above half the
+				// view height.
+				ctrl.cameraTrans.localPosition=new Vector3(newpos.x,ctrl.cameraTrans.localPosition.y,ctrl.cameraTrans.localPosition.z);
+				ctrl.cameraInst.moveCamera (newpos.x, this.moveY);
+				if (ctrl.cameraTrans.position.y > ctrl.cameraSizeY/2) {
+					ctrl.cameraInst.isDraging = false;
+					ctrl.cameraInst.updateCamera ();
+					this.hScroll = false;
+				}
+			} else {
+				// In the middle band the camera is reset to x 0 at its start height before
+				// stepping horizontally.
+				ctrl.cameraTrans.localPosition=new Vector3(0,this.cameraY,0);
+				if(offsetX>0){
+					ctrl.cameraInst.moveCamera (this.moveX, this.cameraY);
+					if(ctrl.cameraTrans.localPosition.x>=newpos.x){
+						ctrl.cameraInst.isDraging = false;
+						ctrl.cameraInst.updateCamera ();
+						this.hScroll = false;
+					}
+				}
+				else{
+					ctrl.cameraInst.moveCamera (this.moveX, this.cameraY);
+					if(ctrl.cameraTrans.localPosition.x<=newpos.x){
+						ctrl.cameraInst.isDraging = false;
+						ctrl.cameraInst.updateCamera ();
+						this.hScroll = false;
+					}
+				}
+			}
+		} else {
+			ctrl.cameraInst.fsm.popState(this.name);
+		}
+	}
+		
+	public override void onExit ()
+	{
+		
+	}
+}
