@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using KuangChao.StateMachine;
+using FennoDex.StateMachine;
 public class BattleFSM : FSM {
 	
 	public BattleFSM(BattlePVEController battleCtrl)

@@ -3,6 +3,7 @@ using FennoDex.Action;
 using FennoDex.Util;
 using com.game.module.battle;
 using FennoDex.Application;
+using FennoDex.Cache;
 using com.model.bean.game.spec;
 
 /// <summary>

@@ -1,6 +1,8 @@
 using UnityEngine;
-using KuangChao.StateMachine;
+using FennoDex.StateMachine;
 public class BattleRoleFSM : FSM {
+	
+	public RoleController ctrl{ get; set; }
 	
 	#region implemented abstract members of KuangChao.StateMachine.FSM
 	/// <summary>

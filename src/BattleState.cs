@@ -1,5 +1,5 @@
 using UnityEngine;
-using KuangChao.StateMachine;
+using FennoDex.StateMachine;
 
 public class BattleState : State
 {

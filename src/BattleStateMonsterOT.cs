@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
-using KuangChao.StateMachine;
+using FennoDex.StateMachine;
+using FennoDex.Util;
 using com.model.thrift.battle;
 
 /// <summary>
@@ -59,7 +60,7 @@ public class BattleStateMonsterOT : BattleState
 		//boss特效处理
 		string effR= "me-ot-1";
 		Transform emitR = bc.monsterCtrl.avatorCtrl.getComponent("ae-2").transform;
-		var resEff2 = KuangChao.Resource.ResourceManager.Instance.loadFromBundle("Battle", effR);
+		var resEff2 = FennoDex.Resource.ResourceManager.Instance.loadFromBundle("Battle", effR);
 		emit = Object.Instantiate(resEff2) as GameObject;
 		LuaUtil.initGameObject(emit, emitR, effR);
 		SkillEffectController skillEffectCotrol2 = emit.GetComponent<SkillEffectController>();
@@ -69,7 +70,7 @@ public class BattleStateMonsterOT : BattleState
 		//英雄特效处理，其实没必要；
 		string effL= "me-ot-2";
 		Transform emitL = herCtrl.avatorCtrl.getComponent("ae-3").transform;
-		resEff2 = KuangChao.Resource.ResourceManager.Instance.loadFromBundle("Battle", effL);
+		resEff2 = FennoDex.Resource.ResourceManager.Instance.loadFromBundle("Battle", effL);
 		emit1 = Object.Instantiate(resEff2) as GameObject;
 		LuaUtil.initGameObject(emit1, emitL, effL);
 		SkillEffectController skillEffectCotrol1 = emit1.GetComponent<SkillEffectController>();

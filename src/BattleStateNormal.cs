@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using KuangChao.StateMachine;
+using FennoDex.StateMachine;
 
 public class BattleStateNormal : BattleState
 {

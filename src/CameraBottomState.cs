@@ -21,7 +21,7 @@ public class CameraBottomState : CameraState {
 		hScroll = false;
 		// The camera targets the table entry at the dungeon count, so underTable needs at least
 		// count plus one entries.
-		List<DDungeon> DungeonList = KuangChao.Application.KuangChaoApplication.Instance.Variables["DungeonList"] as List<DDungeon>;
+		List<DDungeon> DungeonList = FennoDex.Application.FennoDexApplication.Instance.Variables["DungeonList"] as List<DDungeon>;
 		if (DungeonList.Count == 0)
 		{
 			return;

@@ -27,6 +27,7 @@ public class CameraHomeState: CameraState {
 
 	public override void onEnter ()
 	{
+		Start ();
 		this.hScroll=false;
 		DCity city = FennoDexApplication.Instance.Variables ["DCity"] as DCity;
 		// The glide is only set up while zongY is zero. Once a direction has been set it stays, so

@@ -27,9 +27,9 @@ public class CameraIdleDungeon: CameraState {
 		GameObject home=FennoDexApplication.Instance.Variables["HomeRoot"] as GameObject;
 		HomeController hctrl = home.GetComponent<HomeController>();
 		bool f = false;
-		// Layers are searched in ascending order starting from 1, so the first match is the lowest
-		// layer. Layers at or above the list count are never checked.
-		for (int j = 1; j < dList.Count; j++) {
+		// Layers are searched in ascending order from 1 to the list count, so the first match is the
+		// lowest layer.
+		for (int j = 1; j <= dList.Count; j++) {
 			if(f)break;
 			for (int i = 0; i < dList.Count; i++) {
 				DDungeon target = dList [i];

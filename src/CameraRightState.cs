@@ -27,6 +27,7 @@ public class CameraRightState: CameraState {
 
 	public override void onEnter ()
 	{
+		Start ();
 		this.hScroll=false;
 		List<DBuilding> bList = FennoDexApplication.Instance.Variables ["BuildingList"] as List<DBuilding> ;
 		// The key is count minus one, so an empty list asks for key -1.

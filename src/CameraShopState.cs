@@ -27,6 +27,7 @@ public class CameraShopState: CameraState {
 
 	public override void onEnter ()
 	{
+		Start ();
 		this.hScroll=false;
 		DCity city = FennoDexApplication.Instance.Variables ["DCity"] as DCity;
 		// As with the door state, the glide is only set up while zongY is zero, so later entries

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using KuangChao.Util;
+using FennoDex.Util;
 
 public class StartLauncher : MonoBehaviour
 {

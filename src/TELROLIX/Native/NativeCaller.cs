@@ -1,10 +1,10 @@
 using UnityEngine;
 using System;
-using KuangChao.Application;
+using FennoDex.Application;
 using com.model.thrift.game;
 using com.model.thrift.global;
 using System.Collections.Generic;
-using KuangChao.Util;
+using FennoDex.Util;
 
 namespace TELROLIX.Native
 {
@@ -68,8 +68,8 @@ namespace TELROLIX.Native
 		public static void submitLoginGameRole(string dataType){
 			// Nothing is reported until a profile exists; the world lookup has no such guard and
 			// is dereferenced below.
-			DPlayerProfile profile = KuangChaoApplication.Instance.Variables["DPlayerProfile"] as DPlayerProfile; 
-			DWorld world = KuangChaoApplication.Instance.Variables["world"] as DWorld;
+			DPlayerProfile profile = FennoDexApplication.Instance.Variables["DPlayerProfile"] as DPlayerProfile; 
+			DWorld world = FennoDexApplication.Instance.Variables["world"] as DWorld;
 			if (profile == null) {
 				return;
 			}
@@ -91,7 +91,7 @@ namespace TELROLIX.Native
 			// Only data type "3" carries a real level change time, as local time divided by 1000;
 			// every other type sends "-1".
 			if(dataType.Equals("3")){
-				string roleLevelMTime = ((long)(KuangChaoApplication.Instance.getLocalTime()/1000)).ToString();
+				string roleLevelMTime = ((long)(FennoDexApplication.Instance.getLocalTime()/1000)).ToString();
 				info.Add("roleLevelMTime",roleLevelMTime);
 			}else{
 				info.Add("roleLevelMTime","-1");//角色等级变化时间
