@@ -1,4 +1,3 @@
-using UnityEngine;
 using FennoDex.Application;
 using com.model.thrift.battle;
 using com.model.bean.game.spec;

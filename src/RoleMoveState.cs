@@ -4,7 +4,7 @@ using FennoDex.Action;
 /// <summary>
 /// MOVE_ATTACK and RUN walk to param "position"; CHASE and CHASE_ATTACK walk toward
 /// chaseTargetTrans, else the current target. Each walks at param "newSpeed" and pops itself on
-/// arrival, and CHASE_ATTACK then attacks.
+/// arrival, and CHASE_ATTACK then attacks. A move pushed without "newSpeed" walks at 200.
 /// </summary>
 public class RoleMoveState : HeroState
 {
