@@ -30,8 +30,7 @@ public class CameraHomeState: CameraState {
 		Start ();
 		this.hScroll=false;
 		DCity city = FennoDexApplication.Instance.Variables ["DCity"] as DCity;
-		// The glide is only set up while zongY is zero. Once a direction has been set it stays, so
-		// entering again does not glide.
+		// The glide is only set up while zongY is zero; onExit clears it, so each entry glides.
 		if (zongY == 0) {
 			Vector3 newpos = ctrl.door.transform.position;
 			this.newpos = newpos;
@@ -107,10 +106,13 @@ public class CameraHomeState: CameraState {
 					}
 				}
 			}
+		} else {
+			ctrl.cameraInst.fsm.popState(this.name);
 		}
 	}
 		
 	public override void onExit ()
 	{
+		this.zongY = 0;
 	}
 }

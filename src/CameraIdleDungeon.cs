@@ -72,7 +72,6 @@ public class CameraIdleDungeon: CameraState {
 		// The step is a fixed 40 units per frame, so the speed follows the frame rate rather than
 		// deltaTime.
 		float offsetY = this.zongY * 40;
-		// This state never pops itself. It stays current after it arrives.
 		if (this.hScroll) {
 			GameObject home = FennoDexApplication.Instance.Variables ["HomeRoot"] as GameObject;
 			HomeController hctrl = home.GetComponent<HomeController> ();
@@ -94,6 +93,8 @@ public class CameraIdleDungeon: CameraState {
 					this.hScroll = false;
 				}
 			}
+		} else {
+			ctrl.cameraInst.fsm.popState(this.name);
 		}
 	}
 

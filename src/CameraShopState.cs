@@ -30,8 +30,7 @@ public class CameraShopState: CameraState {
 		Start ();
 		this.hScroll=false;
 		DCity city = FennoDexApplication.Instance.Variables ["DCity"] as DCity;
-		// As with the door state, the glide is only set up while zongY is zero, so later entries
-		// do not glide and the state pops at once.
+		// As with the door state, the glide is only set up while zongY is zero; onExit clears it.
 		if (zongY == 0) {
 			Vector3 newpos = ctrl.shop.transform.position;
 			this.newpos = newpos;
@@ -123,6 +122,6 @@ public class CameraShopState: CameraState {
 		
 	public override void onExit ()
 	{
-		
+		this.zongY = 0;
 	}
 }

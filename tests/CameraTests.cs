@@ -36,6 +36,21 @@ public class CameraTests
 		Assert.InRange(home.cameraTrans.position.x, endX - 60, endX);
 		Assert.InRange(home.cameraTrans.position.y, endY - 60, endY);
 		Assert.False(home.cameraInst.CheckButton);
+		Assert.Null(home.cameraInst.fsm.getCurState());
+	}
+
+	[Theory]
+	[InlineData(typeof(CameraHomeState), 1000, -100, 0)]
+	[InlineData(typeof(CameraShopState), 0, 0, -500)]
+	public void aSecondEntryGlidesAgain(Type state, int x, int y, int endX)
+	{
+		HomeController home = buildHome();
+		CameraState glideState = (CameraState)Activator.CreateInstance(state);
+		for (int i = 0; i < 2; i++) {
+			home.cameraInst.moveCamera(x, y);
+			glide(home, glideState);
+			Assert.InRange(home.cameraTrans.position.x, endX - 60, endX);
+		}
 	}
 
 	[Fact]
