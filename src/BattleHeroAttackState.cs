@@ -71,10 +71,7 @@ public class BattleHeroAttackState: HeroState {
 				BattleController controller = fsm.ctrl.ctrlRoot as BattleController;
 				controller.heroAttack(fsm.ctrl as BattleHeroController);
 				
-				// attackTimes is also raised in onEnter, so each attack counts twice toward the
-				// cycle.
 				fsm.ctrl.pushState("ATTACK_WAIT", null, true);
-				fsm.ctrl.attackTimes ++;
 				int count = fsm.ctrl.attackTimes;
 				int targetCount = fsm.ctrl.spec.CycleActCount;
 				string[] cycleSkill = fsm.ctrl.spec.CycleSkill;
@@ -140,9 +137,9 @@ public class BattleHeroAttackState: HeroState {
 					BattleController controller = fsm.ctrl.ctrlRoot as BattleController;
 					RoleController targetCtrl =null ;
 					if(battleHeroCtrl.isEnemy){
-							targetCtrl=controller.curTeamTarget;
-					}else{
 							targetCtrl=controller.curEnemyTarget;
+					}else{
+							targetCtrl=controller.curTeamTarget;
 					}
 					fsm.ctrl.curTargetCtrl=targetCtrl;
 					// A target without an avatar is skipped with no damage and no sound.
@@ -171,7 +168,6 @@ public class BattleHeroAttackState: HeroState {
 				controller.heroAttack(fsm.ctrl as BattleHeroController);
 				
 				fsm.ctrl.pushState("ATTACK_WAIT", null, true);
-				fsm.ctrl.attackTimes ++;
 				int count = fsm.ctrl.attackTimes;
 				int targetCount = fsm.ctrl.spec.CycleActCount;
 				string[] skill = fsm.ctrl.spec.CycleSkill;

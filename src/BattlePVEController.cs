@@ -27,6 +27,7 @@ public class BattlePVEController : BattleController
 	{
 		monsterCtrl.ctrlRoot = this;
 		monsterCtrl.curTargetCtrl = curEnemyTarget;
+		curTeamTarget = monsterCtrl;
 		foreach(BattleHeroController hero in teamList)
 		{
 			hero.ctrlRoot = this;

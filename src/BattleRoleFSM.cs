@@ -9,7 +9,7 @@ public class BattleRoleFSM : FSM {
 	/// Same order as the battle machine: the covered top state exits first, and onEnter runs only
 	/// when runEnter is true.
 	/// </summary>
-	public virtual void pushState (State s, bool runEnter)
+	public override void pushState (State s, bool runEnter)
 	{
 		if(stateStack.Count!=0)
 		{
@@ -23,7 +23,7 @@ public class BattleRoleFSM : FSM {
 		stateStack.Push(s);
 	}	
 	
-	public virtual void run ()
+	public override void run ()
 	{
 		if(stateStack.Count!=0)
 		{

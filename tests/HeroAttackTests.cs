@@ -29,7 +29,11 @@ public class HeroAttackTests
 		Assert.Equal(475f, battle.monsterCtrl.curBattle[2]);
 		animationEvent(hero, "attack-over");
 		Assert.Equal("ATTACK_WAIT", hero.getCurStateName());
-		// CycleActCount 2: the attack counts once on enter and once at its end.
+		// CycleActCount 2: the cycle skill is readied at the end of the second attack.
+		Assert.False(hero.isCycleSkillReady);
+		Scenes.frame(hero.gameObject, 1f);
+		Assert.Equal("ATTACK", hero.getCurStateName());
+		animationEvent(hero, "attack-over");
 		Assert.True(hero.isCycleSkillReady);
 	}
 
@@ -43,7 +47,7 @@ public class HeroAttackTests
 		hero.pushState("ATTACK", null, true);
 		Assert.Equal("attack-tiao", hero.baseAnimation);
 		animationEvent(hero, "attack-over");
-		Assert.Equal(4, hero.attackTimes);
+		Assert.Equal(3, hero.attackTimes);
 		Assert.False(hero.isCycleSkillReady);
 	}
 
@@ -72,20 +76,24 @@ public class HeroAttackTests
 	{
 		BattlePVEController battle = Scenes.buildBattle();
 		BattleHeroController hero = battle.teamList[2], lead = battle.teamList[0];
+		MonsterController boss = battle.monsterCtrl;
 		hero.spec = FennoDexApplication.getSpecItem<IHero>("hero-3");
 		hero.pushState("ATTACK", null, true);
 		battle.battleType = BattleType.BT_PVP_ARENA;
 		animationEvent(hero, "attack2-continued");
-		Assert.Same(lead, hero.curTargetCtrl);
-		// (30 - 4) x (1 + 0.5)
-		Assert.Equal(61f, lead.curBattle[2]);
+		Assert.Same(boss, hero.curTargetCtrl);
+		// (30 - 5) x (1 + 0.5)
+		Assert.Equal(462.5f, boss.curBattle[2]);
+		Assert.Equal(100f, lead.curBattle[2]);
 
+		// A hero of the enemy side takes the enemies' target.
 		battle.battleType = BattleType.BT_PVE;
+		hero.isEnemy = true;
 		animationEvent(hero, "attack2-continued");
-		Assert.Equal(35f, lead.curBattle[2]);
+		Assert.Equal(74f, lead.curBattle[2]);
 
 		lead.avatorCtrl = null;
 		animationEvent(hero, "attack2-continued");
-		Assert.Equal(35f, lead.curBattle[2]);
+		Assert.Equal(74f, lead.curBattle[2]);
 	}
 }

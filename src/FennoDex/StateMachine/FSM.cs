@@ -59,7 +59,7 @@ namespace FennoDex.StateMachine
 			return stateStack.Count==0 ? null : stateStack.Peek();
 		}
 
-		public void run()
+		public virtual void run()
 		{
 			State curState = getCurState();
 			if(curState!=null)
