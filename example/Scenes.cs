@@ -53,7 +53,6 @@ public static class Scenes
 		home.door = child(root, "door", new Vector3());
 		home.shop = child(root, "shop", new Vector3(-500, 0, 0));
 		GameObject camera = child(root, "camera", new Vector3(0, 0, -10));
-		camera.AddComponent<Camera>();
 		home.cameraInst = camera.AddComponent<HomeCameraController>();
 		home.cameraTrans = camera.transform;
 		start(root);

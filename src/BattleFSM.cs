@@ -19,7 +19,7 @@ public class BattleFSM : FSM {
 	{
 		if(stateStack.Count!=0)
 		{
-			State curState = stateStack.Peek() as State;
+			State curState = stateStack.Peek();
 			curState.onExit();
 		}
 	

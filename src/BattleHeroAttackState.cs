@@ -68,13 +68,12 @@ public class BattleHeroAttackState: HeroState {
 				fsm.ctrl.playSound("phy-beat", false);
 				
 			} else if (second.Equals("over")) {
-				BattleController controller = fsm.ctrl.ctrlRoot as BattleController;
+				BattleController controller = fsm.ctrl.ctrlRoot;
 				controller.heroAttack(fsm.ctrl as BattleHeroController);
 				
 				fsm.ctrl.pushState("ATTACK_WAIT", null, true);
 				int count = fsm.ctrl.attackTimes;
 				int targetCount = fsm.ctrl.spec.CycleActCount;
-				string[] cycleSkill = fsm.ctrl.spec.CycleSkill;
 				// A CycleActCount of zero turns the cycle off and also avoids a modulo by zero. A
 				// hero on the wall never readies the cycle skill.
 				if(targetCount!=0 && count % targetCount == 0 && !battleHeroCtrl.isOnWall){
@@ -113,7 +112,6 @@ public class BattleHeroAttackState: HeroState {
 				}
 			}else if(second.Equals("process")){
 				RoleController targetCtrl = fsm.ctrl.curTargetCtrl;
-				BattleController controller = fsm.ctrl.ctrlRoot as BattleController;
 				// Only Job 2 fires a projectile, and only when the target still has an avatar.
 				if(fsm.ctrl.spec.Job==2 && targetCtrl.avatorCtrl!=null){
 					Transform trans=fsm.ctrl.avatorCtrl.getComponent("ae-4").transform;
@@ -134,7 +132,7 @@ public class BattleHeroAttackState: HeroState {
 				// Only Job 3 deals ranged damage directly. It retargets to the current team or
 				// enemy target of the controller first.
 				if(fsm.ctrl.spec.Job==3){
-					BattleController controller = fsm.ctrl.ctrlRoot as BattleController;
+					BattleController controller = fsm.ctrl.ctrlRoot;
 					RoleController targetCtrl =null ;
 					if(battleHeroCtrl.isEnemy){
 							targetCtrl=controller.curEnemyTarget;
@@ -164,13 +162,12 @@ public class BattleHeroAttackState: HeroState {
 				}
 			} else if (second.Equals("over")) {
 				
-				BattleController controller = fsm.ctrl.ctrlRoot as BattleController;
+				BattleController controller = fsm.ctrl.ctrlRoot;
 				controller.heroAttack(fsm.ctrl as BattleHeroController);
 				
 				fsm.ctrl.pushState("ATTACK_WAIT", null, true);
 				int count = fsm.ctrl.attackTimes;
 				int targetCount = fsm.ctrl.spec.CycleActCount;
-				string[] skill = fsm.ctrl.spec.CycleSkill;
 					if(targetCount!=0 && count % targetCount == 0 && !battleHeroCtrl.isOnWall){
 					
 						battleHeroCtrl.isCycleSkillReady = true;

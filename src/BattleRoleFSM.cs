@@ -13,7 +13,7 @@ public class BattleRoleFSM : FSM {
 	{
 		if(stateStack.Count!=0)
 		{
-			State curState = stateStack.Peek() as State;
+			State curState = stateStack.Peek();
 			curState.onExit();
 		}
 		if(runEnter)
@@ -27,7 +27,7 @@ public class BattleRoleFSM : FSM {
 	{
 		if(stateStack.Count!=0)
 		{
-			State curState = stateStack.Peek() as State;
+			State curState = stateStack.Peek();
 			curState.run();
 		}
 	}	

@@ -187,9 +187,6 @@ public class BattleStateMonsterOT : BattleState
 		// spread further from the last.
 		rnum = Random.Range(-2f,5f)*10;
 		Dictionary<string, object> lp1 = createParam();
-		Vector2 normal = (heroCtrl.transform.position - bc.monsterCtrl.transform.position).normalized;
-		Vector3 dis = new Vector3();
-		Vector3 dis1 = new Vector3();
 		if(isUp)
 		{
 			if(heroCtrl.transform.position.x>bc.monsterCtrl.transform.position.x)
@@ -202,7 +199,6 @@ public class BattleStateMonsterOT : BattleState
 			}
 			
 			//判断是否超过这个距离
-			dis = maxY - heroCtrl.transform.position;
 			// The flee target keeps z at -555 and sits on the upper bound; with x 500 and
 			// updistance -30 it becomes 530, clamped to 510.
 			Vector3 finalDis = new Vector3(heroCtrl.transform.position.x - updistance,maxY.y,-555);
@@ -229,7 +225,6 @@ public class BattleStateMonsterOT : BattleState
 				downdistance = downdistance - rnum;
 			}
 			
-			dis = minY - heroCtrl.transform.position;
 			Vector3 finalDis = new Vector3(heroCtrl.transform.position.x - downdistance,minY.y,-555);
 			lp1.Add("position",finalDis);
 		}

@@ -169,8 +169,6 @@ public class BattleStateNormal : BattleState
 	
 	private void findRoadPoint()
 	{
-		Transform roadTrans = battleHeroCtrl.transform;
-		
 		roadPointNum = battleController.roadPos;
 		
 

@@ -28,7 +28,6 @@ public class CameraBottomState : CameraState {
 		}
 		Vector3 pos = ctrl.underTable[DungeonList.Count].transform.position;
 				
-		float cameraHi = newpos.y;
 		float posX = ctrl.cameraInst.transform.position.x;
 		//设置当前目标位置为野外目标 
 		float cameraPosY = ctrl.cameraInst.transform.position.y;

@@ -57,7 +57,6 @@ public class CameraFriendBoxState: CameraState {
 		if (targetDungeon == null)
 			return;
 		Vector3 pos0 = ctrl.underTable[targetDungeon.Layer].transform.position;
-		float newposOldY = this.newpos.y;
 		float myCameraX = ctrl.cameraInst.transform.position.x;
 		float myCameraY = ctrl.cameraInst.transform.position.y;
 		

@@ -34,7 +34,6 @@ public class CameraHomeState: CameraState {
 		if (zongY == 0) {
 			Vector3 newpos = ctrl.door.transform.position;
 			this.newpos = newpos;
-			float x = newpos.x;
 			float cameraPosY = ctrl.cameraInst.transform.position.y;
 			this.cameraY = cameraPosY;
 			float cameraPosX = ctrl.cameraInst.transform.position.x;
@@ -69,7 +68,6 @@ public class CameraHomeState: CameraState {
 		
 		float offsetX = 3000 * deltaTime * this.zongX;
 		if (this.hScroll) {
-			float cameraPosX = ctrl.cameraTrans.position.x;
 			this.moveY += offsetY;
 			this.moveX += offsetX;
 			ctrl.cameraInst.CheckButton = true;

@@ -32,23 +32,17 @@ public class CameraIdleDungeon: CameraState {
 		for (int j = 1; j <= dList.Count; j++) {
 			if(f)break;
 			for (int i = 0; i < dList.Count; i++) {
-				DDungeon target = dList [i];
 				if (j == dList [i].Layer && dList [i].FightState == 0 && dList [i].Heros.Count != 0) {
 					// The underTable keys are assumed to run from 1 to the list count. A missing
 					// key throws.
 					for (int h = 1; h <= dList.Count; h++) {
 						if (dList [i] == hctrl.underTable [h].data) {
 							Vector3 pos0 = hctrl.underTable [h].transform.position;
-							float newposOldY = this.newpos.y;
 							float myCameraY = hctrl.cameraInst.transform.position.y;
 							float myCameraX = hctrl.cameraInst.transform.position.x;
 							
 							this.moveY = myCameraY;
 							this.cameraX = myCameraX;
-							DDungeon targetDungeon = dList [i];
-							
-							Vector3 targetPos = hctrl.cameraInst.gameObject.GetComponent<Camera> ().WorldToScreenPoint( new Vector3(0,myCameraY,0));
-							Vector3 pos2 = hctrl.cameraInst.gameObject.GetComponent<Camera> ().WorldToScreenPoint(new Vector3(0,pos0.y,0));
 							this.zongY = myCameraY - pos0.y;
 							if (this.zongY > 0) {
 								this.zongY = 1;
@@ -68,7 +62,6 @@ public class CameraIdleDungeon: CameraState {
 
 	public override void run ()
 	{
-		float deltaTime = Time.deltaTime;
 		// The step is a fixed 40 units per frame, so the speed follows the frame rate rather than
 		// deltaTime.
 		float offsetY = this.zongY * 40;

@@ -69,7 +69,6 @@ public class CameraRightState: CameraState {
 			offsetY=200;
 		}
 		if (this.hScroll) {
-			float cameraPosX = ctrl.cameraTrans.position.x;
 			this.moveX += cc;
 			this.moveY += offsetY;
 			ctrl.cameraInst.CheckButton = true;

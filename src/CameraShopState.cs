@@ -34,7 +34,6 @@ public class CameraShopState: CameraState {
 		if (zongY == 0) {
 			Vector3 newpos = ctrl.shop.transform.position;
 			this.newpos = newpos;
-			float x = newpos.x;
 			float cameraPosY = ctrl.cameraInst.transform.position.y;
 			this.cameraY = cameraPosY;
 			float cameraPosX = ctrl.cameraInst.transform.position.x;
@@ -73,7 +72,6 @@ public class CameraShopState: CameraState {
 			offsetY=200;
 		}
 		if (this.hScroll) {
-			float cameraPosX = ctrl.cameraTrans.position.x;
 			this.moveY += offsetY;
 			this.moveX += offsetX;
 			ctrl.cameraInst.CheckButton = true;

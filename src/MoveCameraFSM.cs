@@ -26,7 +26,6 @@ public class MoveCameraFSM : FSM {
 	}
 
 	public override void pushState(State state,bool runEnter) {
-		State curState = this.getCurState ();
 		// Every state pushed here must be a CameraState. Any other type fails when fsm is set.
 		CameraState cs = state as CameraState;
 		cs.fsm = this;
