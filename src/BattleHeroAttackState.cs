@@ -13,8 +13,8 @@ using com.model.bean.game.spec;
 public class BattleHeroAttackState: HeroState {
 	private BattleHeroController battleHeroCtrl;
 	private float animRate = 2.0f;
-	private float ratefix = 1.5f;
-	private float fsratefix=2.0f;
+	private float meleeRateFix = 1.5f;
+	private float rangedRateFix=2.0f;
 	
 	public BattleHeroAttackState() {
 		this.name = "ATTACK";		
@@ -198,21 +198,21 @@ public class BattleHeroAttackState: HeroState {
 			// Every third attack count plays the variant animation. Playback rates are 2/1.5 for
 			// melee and 2/2 for ranged.
 			if (fsm.ctrl.attackTimes % 3 == 0) {
-				fsm.ctrl.setBaseAnimation(meleeAnim[2], animRate/ratefix);
+				fsm.ctrl.setBaseAnimation(meleeAnim[2], animRate/meleeRateFix);
 			} else {
-				fsm.ctrl.setBaseAnimation(meleeAnim[0], animRate/ratefix);
+				fsm.ctrl.setBaseAnimation(meleeAnim[0], animRate/meleeRateFix);
 			}
 		}else if(fsm.ctrl.spec.Job == 2){
 			if (fsm.ctrl.attackTimes % 3 == 0) {
-				fsm.ctrl.setBaseAnimation(longRangeAnim[1], animRate/fsratefix);
+				fsm.ctrl.setBaseAnimation(longRangeAnim[1], animRate/rangedRateFix);
 			} else {
-				fsm.ctrl.setBaseAnimation(longRangeAnim[0], animRate/fsratefix);
+				fsm.ctrl.setBaseAnimation(longRangeAnim[0], animRate/rangedRateFix);
 			}
 		}else if(fsm.ctrl.spec.Job == 3){
 			if(fsm.ctrl.fixedExtend[1]<=0){
-				fsm.ctrl.setBaseAnimation(longRangeAnim[0], animRate/fsratefix);
+				fsm.ctrl.setBaseAnimation(longRangeAnim[0], animRate/rangedRateFix);
 			}else{
-				fsm.ctrl.setBaseAnimation(longRangeAnim[0], animRate/fsratefix);
+				fsm.ctrl.setBaseAnimation(longRangeAnim[0], animRate/rangedRateFix);
 			}
 		}
 

@@ -37,8 +37,8 @@ public class BattleStateMonsterOT : BattleState
 		
 		// The monster's current target takes the blow, while curEnemyTarget is the hero that runs
 		// to the attack position.
-		BattleHeroController herCtrl = bc.monsterCtrl.curTargetCtrl as BattleHeroController;
-		BattleHeroController monsterCtrl = bc.curEnemyTarget;
+		BattleHeroController beHurtHero = bc.monsterCtrl.curTargetCtrl as BattleHeroController;
+		BattleHeroController curHero = bc.curEnemyTarget;
 		
 		bc.monsterCtrl.pushState("ATTACK", null, false);
 		
@@ -51,8 +51,8 @@ public class BattleStateMonsterOT : BattleState
 		
 		bc.monsterCtrl.foreGround();
 		
-		herCtrl.battleBubble("ui.bubble-2");
-		monsterCtrl.battleBubble("ui.bubble-1");
+		beHurtHero.battleBubble("ui.bubble-2");
+		curHero.battleBubble("ui.bubble-1");
 		
 		//变黑效果
 		tk2dSprite bg = bc.blackMask.GetComponent<tk2dSprite>();
@@ -69,7 +69,7 @@ public class BattleStateMonsterOT : BattleState
 		
 		//英雄特效处理，其实没必要；
 		string effL= "me-ot-2";
-		Transform emitL = herCtrl.avatorCtrl.getComponent("ae-3").transform;
+		Transform emitL = beHurtHero.avatorCtrl.getComponent("ae-3").transform;
 		resEff2 = FennoDex.Resource.ResourceManager.Instance.loadFromBundle("Battle", effL);
 		emit1 = Object.Instantiate(resEff2) as GameObject;
 		LuaUtil.initGameObject(emit1, emitL, effL);
@@ -90,12 +90,12 @@ public class BattleStateMonsterOT : BattleState
 				heroCtrl.pushState("NORMAL", null, false);
 			
 			
-				if(heroCtrl.data.Id_I.Equals(herCtrl.data.Id_I))
+				if(heroCtrl.data.Id_I.Equals(beHurtHero.data.Id_I))
 				{
 					
 					heroCtrl.pushState("NORMAL", null, false);
 				}
-				else if(heroCtrl.data.Id_I.Equals(monsterCtrl.data.Id_I))
+				else if(heroCtrl.data.Id_I.Equals(curHero.data.Id_I))
 				{
 					heroCtrl.chaseTargetTrans = bc.monsterCtrl.leftOTAttackPos;
 					// p2 is shared across the loop, so Add would throw on a second hero reaching
@@ -120,7 +120,7 @@ public class BattleStateMonsterOT : BattleState
 				}
 			}
 		}
-		herCtrl.foreGround();
+		beHurtHero.foreGround();
 	}
 	
 	private float rnum;

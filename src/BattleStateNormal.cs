@@ -8,7 +8,7 @@ public class BattleStateNormal : BattleState
 	
 	public bool isStop{ get; private set; }
 	
-	private HeroController tempHero;
+	private HeroController lastHero;
 	
 	private BattleHeroController battleHeroCtrl; 
 	
@@ -71,7 +71,7 @@ public class BattleStateNormal : BattleState
 		}
 		// When the enemy target changes to a hero with another RefId, movement restarts toward the
 		// current road point.
-		if (tempHero != null && !battleHeroCtrl.data.RefId.Equals(tempHero.data.RefId)) {
+		if (lastHero != null && !battleHeroCtrl.data.RefId.Equals(lastHero.data.RefId)) {
 			isStop = false;
 
 			targetHeroTrans = battleHeroCtrl.transform;
@@ -143,7 +143,7 @@ public class BattleStateNormal : BattleState
 			}
 		}
 		
-		tempHero = battleHeroCtrl;
+		lastHero = battleHeroCtrl;
 		
 	}
 

@@ -11,7 +11,7 @@ public class CameraBottomState : CameraState {
 	}
 	
 	private float bottomAnchor;
-	private float zongY;
+	private float directionY;
 	private float moveY;//当前位置
 	private float cameraX;//摄像机最大横向移动值
 	private Vector3 newpos = new Vector3();
@@ -35,13 +35,13 @@ public class CameraBottomState : CameraState {
 		newpos = pos;
 		moveY = cameraPosY;
 		cameraX = posX;
-		zongY = cameraPosY - pos.y;
+		directionY = cameraPosY - pos.y;
 
-		// zongY keeps only the direction: 1 scrolls down, -1 scrolls up.
-		if(zongY>0)
-			zongY = 1;
+		// Only the sign is kept: 1 scrolls down, -1 scrolls up.
+		if(directionY>0)
+			directionY = 1;
 		else
-			zongY = -1;
+			directionY = -1;
 		hScroll = true;
 	}
 	
@@ -50,7 +50,7 @@ public class CameraBottomState : CameraState {
 		float deltaTime = Time.deltaTime;
 		// Speed is 3000 units per second, capped at 200 per frame for downward motion only; at
 		// 0.1s the 300 step becomes 200.
-		float dis = zongY*deltaTime*3000;
+		float dis = directionY*deltaTime*3000;
 			
 		if(dis>200)
 			dis = 200;

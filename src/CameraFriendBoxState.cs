@@ -11,7 +11,7 @@ using UnityEngine;
 public class CameraFriendBoxState: CameraState {
 	private float bottomAnchor;
 	private Vector3 newpos = new Vector3();
-	private float zongY;
+	private float directionY;
 	private float moveY;
 	private float cameraX;
 	
@@ -65,11 +65,11 @@ public class CameraFriendBoxState: CameraState {
 		this.cameraX = myCameraX;
 		
 		// Only the sign of the distance is kept, as a direction of plus or minus one.
-		this.zongY = myCameraY - pos0.y;
-		if (this.zongY > 0) {
-			this.zongY = 1f;
+		this.directionY = myCameraY - pos0.y;
+		if (this.directionY > 0) {
+			this.directionY = 1f;
 		} else {
-			this.zongY = -1f;
+			this.directionY = -1f;
 		}
 		this.hScroll=true;
 	}
@@ -80,7 +80,7 @@ public class CameraFriendBoxState: CameraState {
 		float deltaTime = Time.deltaTime;
 		// Moves 3000 units per second. The cap of 200 only applies to upward steps, so a 0.1 s
 		// frame still moves 200 instead of 300.
-		float offsetY = zongY * deltaTime * 3000;
+		float offsetY = directionY * deltaTime * 3000;
 		if(offsetY>200){
 			offsetY=200;
 		}

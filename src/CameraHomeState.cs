@@ -8,8 +8,8 @@ using UnityEngine;
 /// </summary>
 public class CameraHomeState: CameraState {
 	private float bottomAnchor;
-	private float zongX;
-	private float zongY;
+	private float directionX;
+	private float directionY;
 	private Vector3 newpos = new Vector3();
 	private float moveX;
 	private float moveY;
@@ -30,8 +30,8 @@ public class CameraHomeState: CameraState {
 		Start ();
 		this.hScroll=false;
 		DCity city = FennoDexApplication.Instance.Variables ["DCity"] as DCity;
-		// The glide is only set up while zongY is zero; onExit clears it, so each entry glides.
-		if (zongY == 0) {
+		// The glide is only set up while directionY is zero; onExit clears it, so each entry glides.
+		if (directionY == 0) {
 			Vector3 newpos = ctrl.door.transform.position;
 			this.newpos = newpos;
 			float cameraPosY = ctrl.cameraInst.transform.position.y;
@@ -41,20 +41,20 @@ public class CameraHomeState: CameraState {
 			this.moveX = cameraPosX;
 			this.moveY = cameraPosY;
 			
-			this.zongX= newpos.x - cameraPosX;
+			this.directionX= newpos.x - cameraPosX;
 			
-			if(this.zongX>0) {
-				this.zongX=1;
+			if(this.directionX>0) {
+				this.directionX=1;
 			}
 			else {
-				this.zongX=-1;
+				this.directionX=-1;
 			}
 			
-			this.zongY = newpos.y - cameraPosY;
-			if (this.zongY > 0) {
-				this.zongY = 1;
+			this.directionY = newpos.y - cameraPosY;
+			if (this.directionY > 0) {
+				this.directionY = 1;
 			} else {
-				this.zongY = -1;
+				this.directionY = -1;
 			}
 			this.hScroll = true;
 		}
@@ -64,9 +64,9 @@ public class CameraHomeState: CameraState {
 	{
 		float deltaTime = Time.deltaTime;
 		
-		float offsetY = 3000 * deltaTime * this.zongY;
+		float offsetY = 3000 * deltaTime * this.directionY;
 		
-		float offsetX = 3000 * deltaTime * this.zongX;
+		float offsetX = 3000 * deltaTime * this.directionX;
 		if (this.hScroll) {
 			this.moveY += offsetY;
 			this.moveX += offsetX;
@@ -111,6 +111,6 @@ public class CameraHomeState: CameraState {
 		
 	public override void onExit ()
 	{
-		this.zongY = 0;
+		this.directionY = 0;
 	}
 }

@@ -10,7 +10,7 @@ using UnityEngine;
 public class CameraIdleDungeon: CameraState {
 	private bool hScroll;
 	private float bottomAnchor;
-	private float zongY;
+	private float directionY;
 	private Vector3 newpos = new Vector3();
 	private float moveY;
 	private float cameraX;
@@ -43,11 +43,11 @@ public class CameraIdleDungeon: CameraState {
 							
 							this.moveY = myCameraY;
 							this.cameraX = myCameraX;
-							this.zongY = myCameraY - pos0.y;
-							if (this.zongY > 0) {
-								this.zongY = 1;
+							this.directionY = myCameraY - pos0.y;
+							if (this.directionY > 0) {
+								this.directionY = 1;
 							} else {
-								this.zongY = -1;
+								this.directionY = -1;
 							}
 							this.hScroll = true;
 							this.newpos = pos0;
@@ -64,7 +64,7 @@ public class CameraIdleDungeon: CameraState {
 	{
 		// The step is a fixed 40 units per frame, so the speed follows the frame rate rather than
 		// deltaTime.
-		float offsetY = this.zongY * 40;
+		float offsetY = this.directionY * 40;
 		if (this.hScroll) {
 			GameObject home = FennoDexApplication.Instance.Variables ["HomeRoot"] as GameObject;
 			HomeController hctrl = home.GetComponent<HomeController> ();

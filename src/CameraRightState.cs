@@ -7,8 +7,8 @@ using UnityEngine;
 /// Camera state that glides to the last building in BuildingList.
 /// </summary>
 public class CameraRightState: CameraState {
-	private float zongX;
-	private float zongY;
+	private float directionX;
+	private float directionY;
 	private Vector3 newpos = new Vector3();
 	private float moveX;
 	private float moveY;
@@ -40,20 +40,20 @@ public class CameraRightState: CameraState {
 		this.moveX = cameraPosX;
 		this.moveY = cameraPosY;
 		
-		this.zongX= newpos.x - cameraPosX;
+		this.directionX= newpos.x - cameraPosX;
 		
-		if(this.zongX>0) {
-			this.zongX=1;
+		if(this.directionX>0) {
+			this.directionX=1;
 		}
 		else {
-			this.zongX=-1;
+			this.directionX=-1;
 		}
 		
-		this.zongY = newpos.y - cameraPosY;
-		if (this.zongY > 0) {
-			this.zongY = 1;
+		this.directionY = newpos.y - cameraPosY;
+		if (this.directionY > 0) {
+			this.directionY = 1;
 		} else {
-			this.zongY = -1;
+			this.directionY = -1;
 		}
 		this.hScroll = true;
 	}
@@ -63,13 +63,13 @@ public class CameraRightState: CameraState {
 		// Unscaled time keeps the glide moving even when Time.timeScale is zero.
 		float deltaTime = Time.unscaledDeltaTime;
 		
-		float cc = zongX * deltaTime * 3000;
-		float offsetY=zongY*deltaTime*3000;
+		float offsetX = directionX * deltaTime * 3000;
+		float offsetY=directionY*deltaTime*3000;
 		if(offsetY>200){
 			offsetY=200;
 		}
 		if (this.hScroll) {
-			this.moveX += cc;
+			this.moveX += offsetX;
 			this.moveY += offsetY;
 			ctrl.cameraInst.CheckButton = true;
 			
@@ -86,7 +86,7 @@ public class CameraRightState: CameraState {
 			} else {
 				// Moving left is only horizontal. Moving right is vertical when starting at or
 				// above the top.
-				if(zongX<0){
+				if(directionX<0){
 					ctrl.cameraInst.moveCamera (this.moveX, ctrl.cameraTrans.position.y);
 					if(ctrl.cameraTrans.localPosition.x<=newpos.x){
 						ctrl.cameraInst.isDraging = false;
