@@ -13,7 +13,7 @@ public class BattleController : MonoBehaviour
 	/// </summary>
 	public void heroAttack(BattleHeroController hero)
 	{
-		if(hero.curTargetCtrl.curBattle[2]<=0)
+		if(hero.curTargetCtrl.curBattle[(int)BattleProperty.HP]<=0)
 		{
 			hero.clearState();
 		}

@@ -3,6 +3,7 @@ using UnityEngine;
 using FennoDex.StateMachine;
 using FennoDex.Util;
 using com.model.thrift.battle;
+using com.game.module.battle;
 
 /// <summary>
 ///  boss猛击状态；
@@ -84,7 +85,7 @@ public class BattleStateMonsterOT : BattleState
 		foreach(BattleHeroController heroCtrl in bc.teamList)
 		{
 			// Only living heroes are rebuilt; each gets a fresh stack with NORMAL at the bottom.
-			if(heroCtrl.curBattle[2]>0 && !heroCtrl.getCurStateName().Equals("DIE"))
+			if(heroCtrl.curBattle[(int)BattleProperty.HP]>0 && !heroCtrl.getCurStateName().Equals("DIE"))
 			{
 				heroCtrl.clearState();
 				heroCtrl.pushState("NORMAL", null, false);
@@ -157,7 +158,7 @@ public class BattleStateMonsterOT : BattleState
 	public override void run ()
 	{
 		// When the struck hero is dead, the assault state is popped from the battle machine.
-		if(bc.monsterCtrl.curTargetCtrl.curBattle[2]<=0||bc.monsterCtrl.curTargetCtrl.getCurStateName().Equals("DIE"))
+		if(bc.monsterCtrl.curTargetCtrl.curBattle[(int)BattleProperty.HP]<=0||bc.monsterCtrl.curTargetCtrl.getCurStateName().Equals("DIE"))
 		{
 			bc.battleFsm.popState(name);
 		}
@@ -264,7 +265,7 @@ public class BattleStateMonsterOT : BattleState
 		//所有英雄状态更改
 		foreach(BattleHeroController heroCtrl in bc.teamList)
 		{
-			if(heroCtrl.curBattle[2]>0 && !heroCtrl.getCurStateName().Equals("DIE"))
+			if(heroCtrl.curBattle[(int)BattleProperty.HP]>0 && !heroCtrl.getCurStateName().Equals("DIE"))
 			{
 				heroCtrl.clearState();
 				// The attacking hero stops chasing and waits; the others resume CHASE_ATTACK.

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using FennoDex.StateMachine;
+using com.game.module.battle;
 
 public class BattleStateNormal : BattleState
 {
@@ -65,7 +66,7 @@ public class BattleStateNormal : BattleState
 		battleHeroCtrl = battleController.curEnemyTarget;
 
 		// A target with no health that is not yet in DIE is skipped for this frame.
-		if (battleHeroCtrl.curBattle[2] <= 0
+		if (battleHeroCtrl.curBattle[(int)BattleProperty.HP] <= 0
 		                      && !battleHeroCtrl.getCurStateName().Equals("DIE")) {
 			return;
 		}
@@ -98,7 +99,7 @@ public class BattleStateNormal : BattleState
 				//可以OT的英雄
 				foreach(BattleHeroController	 heroCtrl in battleController.teamList)
 				{
-					if(heroCtrl.curBattle[2]>0&& !heroCtrl.getCurStateName().Equals("DIE") &&!heroCtrl.data.Id_I.Equals(battleController.curEnemyTarget.data.Id_I))
+					if(heroCtrl.curBattle[(int)BattleProperty.HP]>0&& !heroCtrl.getCurStateName().Equals("DIE") &&!heroCtrl.data.Id_I.Equals(battleController.curEnemyTarget.data.Id_I))
 					{
 						enterHeroCtrlList.Add(heroCtrl);
 					}

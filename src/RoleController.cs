@@ -25,7 +25,7 @@ public class RoleController : MonoBehaviour
 	public IHero spec;
 	public string giftType;
 	/// <summary>
-	/// Indexed by BattleProperty, so [2] is health.
+	/// Indexed by BattleProperty.
 	/// </summary>
 	public float[] curBattle = new float[5];
 	public float[] fixedExtend = new float[2];
@@ -124,8 +124,8 @@ public class RoleController : MonoBehaviour
 	/// </summary>
 	public void beHit(RoleController attacker, float damage, bool block, AttackType type)
 	{
-		curBattle[2] = System.Math.Max(0, curBattle[2] - (block ? damage / 2 : damage));
-		if(curBattle[2]<=0 && !getCurStateName().Equals("DIE"))
+		curBattle[(int)BattleProperty.HP] = System.Math.Max(0, curBattle[(int)BattleProperty.HP] - (block ? damage / 2 : damage));
+		if(curBattle[(int)BattleProperty.HP]<=0 && !getCurStateName().Equals("DIE"))
 		{
 			clearState();
 			pushState("DIE", null, true);
