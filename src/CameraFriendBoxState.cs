@@ -15,7 +15,7 @@ public class CameraFriendBoxState: CameraState {
 	private float moveY;
 	private float cameraX;
 	
-	private int sum;
+	private int boxIndex;
 
 	public CameraFriendBoxState ()
 	{
@@ -39,21 +39,21 @@ public class CameraFriendBoxState: CameraState {
 		if(FennoDexApplication.Instance.Variables.ContainsKey("friendBoxLayer")){
 			// The stored index must be below the count of box floors, or the lookup further down
 			// throws.
-			sum = (int)FennoDexApplication.Instance.Variables["friendBoxLayer"];
+			boxIndex = (int)FennoDexApplication.Instance.Variables["friendBoxLayer"];
 		}		
 		// Sorting makes the stored index walk the floors from lowest to highest layer.
 		haveBoxDungeonLayer.Sort();
 		for(int i=0;i<haveBoxDungeonLayer.Count;i++){
 			DDungeon t = ctrl.underTable[haveBoxDungeonLayer[i]].data;
-			if(t.Layer==haveBoxDungeonLayer[sum]){
+			if(t.Layer==haveBoxDungeonLayer[boxIndex]){
 				targetDungeon=t;
 				break;
 			}
 		}
 		// Wraps the index so that repeated entries cycle. With three box floors, index 2 goes back
 		// to 0.
-		sum = (sum+1)%haveBoxDungeonLayer.Count;
-		LuaUtil.setValueWithStringKeyToDictionary(FennoDexApplication.Instance.Variables, "friendBoxLayer", sum);
+		boxIndex = (boxIndex+1)%haveBoxDungeonLayer.Count;
+		LuaUtil.setValueWithStringKeyToDictionary(FennoDexApplication.Instance.Variables, "friendBoxLayer", boxIndex);
 		if (targetDungeon == null)
 			return;
 		Vector3 pos0 = ctrl.underTable[targetDungeon.Layer].transform.position;

@@ -26,11 +26,11 @@ public class CameraIdleDungeon: CameraState {
 		List<DDungeon> dList = FennoDexApplication.Instance.Variables ["DungeonList"] as List<DDungeon>;
 		GameObject home=FennoDexApplication.Instance.Variables["HomeRoot"] as GameObject;
 		HomeController hctrl = home.GetComponent<HomeController>();
-		bool f = false;
+		bool found = false;
 		// Layers are searched in ascending order from 1 to the list count, so the first match is the
 		// lowest layer.
 		for (int j = 1; j <= dList.Count; j++) {
-			if(f)break;
+			if(found)break;
 			for (int i = 0; i < dList.Count; i++) {
 				if (j == dList [i].Layer && dList [i].FightState == 0 && dList [i].Heros.Count != 0) {
 					// The underTable keys are assumed to run from 1 to the list count. A missing
@@ -51,7 +51,7 @@ public class CameraIdleDungeon: CameraState {
 							}
 							this.hScroll = true;
 							this.newpos = pos0;
-							f = true;
+							found = true;
 							break;
 						}
 					}
